@@ -71,11 +71,11 @@ public class dragon : MonoBehaviour
             /* 2017-09-02 보스몹 이동시에 특정구간에만 움직이도록 */
             if (this.transform.localPosition.x.Equals(-1.4f))
             {
-                move = Vector2.left;
+                move = Vector2.right;
             }
             else if (this.transform.localPosition.x.Equals(1.4f))
             {
-                move = Vector2.right;
+                move = Vector2.left;
             }
 
             // Scaled by Time.timeScale rather than deltaTime, so setting timeScale to 0 stops the

@@ -10,8 +10,7 @@ public class kiteList : MonoBehaviour
 {
     /// <summary>
     /// Maps a kite key such as "redSetOption" to a JSON string of its KiteOptions. Being static, it
-    /// outlives scene reloads, and a second call to Start in the same session would make Add throw
-    /// on a duplicate key.
+    /// outlives scene reloads, so Start clears it before filling it again.
     /// </summary>
     public static Dictionary<string, string> setOptions = new Dictionary<string, string>();
     public static string[] Lang;
@@ -21,6 +20,7 @@ public class kiteList : MonoBehaviour
         // Every text below is read from this array, so language.Lang must be filled before Start
         // runs, and it must hold at least 49 entries for indexes up to 48.
         Lang = language.Lang;
+        setOptions.Clear();
         // One instance is reused for every kite. This works only because each kite is turned into
         // JSON before its fields are overwritten, so the ToJson call must stay right after each
         // block.
