@@ -164,7 +164,7 @@ public class shop : MonoBehaviour {
 			int coinNum = PlayerPrefs.GetInt ("coin");
 			// 구매하지 못하는 경우
 			if (coinNum < price) {
-				notDia.enabled = true;
+				notCoin.enabled = true;
 			}
 		}
 		itemName = item;
@@ -193,7 +193,7 @@ public class shop : MonoBehaviour {
 			int coinNum = PlayerPrefs.GetInt ("coin");
 			// 구매하지 못하는 경우
 			if (coinNum < price) {
-				notDia.enabled = true;
+				notCoin.enabled = true;
 				return;
 			}
 		}
