@@ -91,11 +91,12 @@ public static class Game
         Frames(1);
     }
 
-    /// <summary>Opens a screen additively, as the menu's buttons do; then two frames pass, so it has started.</summary>
+    /// <summary>Opens a screen additively, as the menu's buttons do; then three frames pass, so it
+    /// has started, and so have the objects its Start made.</summary>
     public static void Load(string scene)
     {
         SceneManager.LoadScene(scene, LoadSceneMode.Additive);
-        Frames(2);
+        Frames(3);
     }
 
     // Each object's path; a second object of one path is PATH#2, and so on. An object keeps its
