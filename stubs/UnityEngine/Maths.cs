@@ -121,7 +121,6 @@ namespace UnityEngine
         public static float timeScale = 1f;
         /// <summary>The fixed frame time, scaled by timeScale.</summary>
         public static float deltaTime { get { return Host.frameTime * timeScale; } }
-        public static float time;
-        public static float unscaledTime;
+        internal static double scaledClock, unscaledClock;
     }
 }

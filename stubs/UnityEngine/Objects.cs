@@ -287,9 +287,9 @@ namespace UnityEngine
 
     public class WaitForSecondsRealtime : CustomYieldInstruction
     {
-        readonly float until;
-        public WaitForSecondsRealtime(float time) { until = Time.unscaledTime + time; }
-        public override bool keepWaiting { get { return Time.unscaledTime < until; } }
+        readonly double until;
+        public WaitForSecondsRealtime(float time) { until = Time.unscaledClock + time - 1e-6; }
+        public override bool keepWaiting { get { return Time.unscaledClock < until; } }
     }
 
     public sealed class Coroutine : YieldInstruction
@@ -298,14 +298,14 @@ namespace UnityEngine
         readonly IEnumerator routine;
         internal readonly int startFrame = Host.frameCount;
         object waitingOn;
-        float until;
+        double until;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; this.routine = routine; }
 
         /// <summary>Resumes the routine unless what it waits for is still pending; false once it ends.</summary>
         internal bool Step()
         {
-            if (waitingOn is WaitForSeconds && Time.time < until) return true;
+            if (waitingOn is WaitForSeconds && Time.scaledClock < until) return true;
             if (waitingOn is CustomYieldInstruction wait && wait.keepWaiting) return true;
             if (waitingOn is AsyncOperation operation && !operation.isDone) return true;
             try
@@ -318,7 +318,7 @@ namespace UnityEngine
                 return false;
             }
             waitingOn = routine.Current;
-            if (waitingOn is WaitForSeconds seconds) until = Time.time + seconds.seconds;
+            if (waitingOn is WaitForSeconds seconds) until = Time.scaledClock + seconds.seconds - 1e-6;
             return true;
         }
     }
@@ -341,8 +341,8 @@ namespace UnityEngine
         public static void RunFrame()
         {
             frameCount++;
-            Time.time += Time.deltaTime;
-            Time.unscaledTime += frameTime;
+            Time.scaledClock += Time.deltaTime;
+            Time.unscaledClock += frameTime;
             foreach (MonoBehaviour b in Running())
             {
                 if (b.started) continue;
@@ -433,6 +433,8 @@ namespace UnityEngine
             toDestroy.Clear();
             SceneManager.Clear();
             Time.timeScale = 1;
+            Time.scaledClock = 0;
+            Time.unscaledClock = 0;
         }
     }
 }
