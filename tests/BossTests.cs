@@ -7,12 +7,6 @@ using Xunit;
 
 public class BossTests
 {
-    static void FramesUntil(Func<bool> done, int most = 5000)
-    {
-        for (int i = 0; i < most && !done(); i++) Game.Frames(1);
-        Assert.True(done());
-    }
-
     static GameObject Clone(string name)
     {
         return Host.Objects.FirstOrDefault(o => o.name == name + "(Clone)");
@@ -25,16 +19,16 @@ public class BossTests
     {
         Play.Start("{\"started\":1,\"missileTrunk\":2}");
         Game.Click("ready", "SetActive", "true");
-        FramesUntil(() => Boss() != null);
+        Play.FramesUntil(() => Boss() != null);
         GameObject boss = Boss();
         float y = boss.transform.localPosition.y;
         Game.Frames(100);
         Assert.True(boss.transform.localPosition.y > y);
         Assert.Equal(0, main.bossModeOn);
-        FramesUntil(() => main.bossModeOn == 1, 110);
+        Play.FramesUntil(() => main.bossModeOn == 1, 110);
         Assert.Equal(200, main.drangonReady);
 
-        FramesUntil(() => Math.Abs(boss.transform.localPosition.x) == 1.4f, 500);
+        Play.FramesUntil(() => Math.Abs(boss.transform.localPosition.x) == 1.4f, 500);
         Game.Frames(5);
         Assert.InRange(boss.transform.localPosition.x, -1.39f, 1.39f);
         Assert.NotNull(Clone("enemyMissile_1"));
@@ -58,7 +52,7 @@ public class BossTests
 
         while (main.dragonDamage < 30)
         {
-            FramesUntil(() => Clone("kiteMissile1") != null, 20);
+            Play.FramesUntil(() => Clone("kiteMissile1") != null, 20);
             Host.Touch(boss, Clone("kiteMissile1"));
             Game.Frames(1);
         }
@@ -76,7 +70,7 @@ public class BossTests
     {
         Play.Start("{\"started\":1,\"missileTrunk\":2,\"attackPlus\":1000}");
         Game.Click("ready", "SetActive", "true");
-        FramesUntil(() => Boss() != null);
+        Play.FramesUntil(() => Boss() != null);
         main.totalBoss = 5;
         Game.Click("kiteMissile2", "bombGo");
         Host.Touch(Boss(), Clone("kiteMissile2"));
@@ -90,7 +84,7 @@ public class BossTests
         main.totalBoss = 53;
         PlayerPrefs.SetInt("planet", 8);
         main.meter = 4000 * 54;
-        FramesUntil(() => main.totalBoss == 54, 5);
+        Play.FramesUntil(() => main.totalBoss == 54, 5);
         Game.Frames(1);
         Assert.Equal(0f, Time.timeScale);
         Assert.True(Play.Get<Canvas>("pause").enabled);
@@ -106,7 +100,7 @@ public class BossTests
         Game.Click("ready", "SetActive", "true");
         Game.Frames(10);
         Assert.Equal(0f, star.mainTextureOffset.y);
-        FramesUntil(() => main.spaceOn == 1 && !Play.Shown("dashBlock"));
+        Play.FramesUntil(() => main.spaceOn == 1 && !Play.Shown("dashBlock"));
         float y1 = star.mainTextureOffset.y, y2 = star2.mainTextureOffset.y;
         Game.Frames(10);
         Assert.InRange(star.mainTextureOffset.y - y1, 0.001f, 0.05f);
@@ -143,7 +137,7 @@ public class BossTests
         Assert.NotEqual(x, button.transform.position.x, 2);
 
         GameObject man = Game.Find("kiteman");
-        FramesUntil(() => man.transform.localPosition.x == -5.91f || man.transform.localPosition.x == 6.01f, 200);
+        Play.FramesUntil(() => man.transform.localPosition.x == -5.91f || man.transform.localPosition.x == 6.01f, 200);
         float edge = man.transform.localPosition.x;
         Game.Frames(3);
         Assert.InRange(man.transform.localPosition.x, -5.9f, 6f);

@@ -80,6 +80,13 @@ static class Play
         main.url = url;
     }
 
+    /// <summary>Frames pass until done holds, at most most of them.</summary>
+    public static void FramesUntil(Func<bool> done, int most = 5000)
+    {
+        for (int i = 0; i < most && !done(); i++) Game.Frames(1);
+        Xunit.Assert.True(done());
+    }
+
     public static T Get<T>(string id) { return Game.Find(id).GetComponent<T>(); }
     public static string Text(string id) { return Get<Text>(id).text; }
     public static bool Shown(string id) { return Game.Find(id).transform.localScale.x != 0; }

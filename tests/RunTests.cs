@@ -15,12 +15,6 @@ public class RunTests
         Game.Click("ready", "SetActive", "true");
     }
 
-    static void FramesUntil(Func<bool> done, int most = 5000)
-    {
-        for (int i = 0; i < most && !done(); i++) Game.Frames(1);
-        Assert.True(done());
-    }
-
     static GameObject[] Clones(string tag)
     {
         return GameObject.FindGameObjectsWithTag(tag).Where(o => o.name.Contains("(Clone)")).ToArray();
@@ -55,10 +49,10 @@ public class RunTests
         Assert.Equal(0, main.spaceOn);
         Assert.NotEmpty(Clones("coinSet"));
         Assert.Contains(Host.Objects, o => o.name == "potion(Clone)");
-        FramesUntil(() => main.spaceOn == 1, 200);
+        Play.FramesUntil(() => main.spaceOn == 1, 200);
         Assert.True(Game.Find("Main Camera").transform.position.y > 30f);
 
-        FramesUntil(() => main.makeBoss == 1);
+        Play.FramesUntil(() => main.makeBoss == 1);
         Assert.InRange(main.meter, 4000f, 4010f);
         Assert.NotNull(Game.Find("Main Camera/dragon(Clone)"));
     }
@@ -67,12 +61,12 @@ public class RunTests
     public void J13_dash_only_in_space_out_of_fever_and_while_any_is_left()
     {
         Fly();
-        FramesUntil(() => Play.Shown("dashBlock"));
+        Play.FramesUntil(() => Play.Shown("dashBlock"));
         Game.Click("dashButton", "dashGo");
         Assert.Equal(5, PlayerPrefs.GetInt("dash"));
         Assert.Equal(2, main.gameDash);
 
-        FramesUntil(() => main.spaceOn == 1 && Clones("Enemy").Length > 0 && !Play.Shown("dashBlock"));
+        Play.FramesUntil(() => main.spaceOn == 1 && Clones("Enemy").Length > 0 && !Play.Shown("dashBlock"));
         float meter = main.meter;
         Game.Click("dashButton", "dashGo");
         Assert.Equal(4, PlayerPrefs.GetInt("dash"));
@@ -83,16 +77,16 @@ public class RunTests
         Assert.True(Play.Shown("dashBlock"));
         Assert.Equal(1, Play.Played("dashButton"));
 
-        FramesUntil(() => !Play.Shown("dashBlock"));
+        Play.FramesUntil(() => !Play.Shown("dashBlock"));
         main.feverOn = 1;
         Game.Frames(1);
         Game.Click("dashButton", "dashGo");
         Assert.Equal(1, main.gameDash);
         main.feverOn = 0;
 
-        FramesUntil(() => !Play.Shown("dashBlock"));
+        Play.FramesUntil(() => !Play.Shown("dashBlock"));
         Game.Click("dashButton", "dashGo");
-        FramesUntil(() => !Play.Shown("dashBlock"));
+        Play.FramesUntil(() => !Play.Shown("dashBlock"));
         Assert.Equal(0, main.gameDash);
         Assert.Equal(0.5f, Play.Get<Image>("dashButton").color.a);
         Game.Click("dashButton", "dashGo");
@@ -108,13 +102,13 @@ public class RunTests
         Assert.Equal(0, PlayerPrefs.GetInt("magneto"));
         Assert.Equal(0, main.gameMagnet);
         Assert.True(Play.Shown("magnet"));
-        FramesUntil(() => Clones("coinSet").Length > 0 && Host.Objects.Any(o => o.name == "potion(Clone)"), 500);
+        Play.FramesUntil(() => Clones("coinSet").Length > 0 && Host.Objects.Any(o => o.name == "potion(Clone)"), 500);
         Game.Touch("magnet", "coinSet(Clone)/coin");
         Assert.Equal(101, PlayerPrefs.GetInt("coin"));
         float energy = main.energy;
         Game.Touch("magnet", "potion(Clone)");
         Assert.Equal(energy + 20, main.energy);
-        FramesUntil(() => !Play.Shown("magnet"), 210);
+        Play.FramesUntil(() => !Play.Shown("magnet"), 210);
         Assert.Equal(0, dash.magnetoOn);
         Game.Click("magnetoButton", "magnetoGo");
         Assert.Equal(0, dash.magnetoOn);
@@ -140,7 +134,7 @@ public class RunTests
     public void J14_the_kite_meets_enemies_the_boss_missiles_coins_and_potions()
     {
         Fly();
-        FramesUntil(() => Clones("Enemy").Length > 0 && Clones("coinSet").Length > 0, 500);
+        Play.FramesUntil(() => Clones("Enemy").Length > 0 && Clones("coinSet").Length > 0, 500);
         GameObject enemy = Clones("Enemy")[0];
         float cameraX = Game.Find("Main Camera").transform.position.x;
         Host.Touch(Game.Find("kite"), enemy);
@@ -190,7 +184,7 @@ public class RunTests
         Game.Frames(1);
         Assert.True(item == null);
 
-        FramesUntil(() => Game.Find("Main Camera/dragon(Clone)") != null);
+        Play.FramesUntil(() => Game.Find("Main Camera/dragon(Clone)") != null);
         energy = main.energy;
         Game.Touch("kite", "Main Camera/dragon(Clone)");
         Assert.Equal(energy - 20, main.energy);
@@ -223,11 +217,11 @@ public class RunTests
         foreach (GameObject o in Clones("Enemy")) UnityEngine.Object.Destroy(o);
         Game.Frames(600);
         Assert.Subset(earth.ToHashSet(), made().ToHashSet());
-        FramesUntil(() => Game.Find("Main Camera").transform.position.y > 17f);
+        Play.FramesUntil(() => Game.Find("Main Camera").transform.position.y > 17f);
         foreach (GameObject o in Clones("Enemy")) UnityEngine.Object.Destroy(o);
         Game.Frames(600);
         Assert.Subset(half.ToHashSet(), made().ToHashSet());
-        FramesUntil(() => main.spaceOn == 1);
+        Play.FramesUntil(() => main.spaceOn == 1);
         foreach (GameObject o in Clones("Enemy")) UnityEngine.Object.Destroy(o);
         Game.Frames(400);
         Assert.Subset(space.ToHashSet(), made().ToHashSet());

@@ -21,13 +21,8 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public bool enabled = true;
         Material ownMaterial;
-        public Material material
-        {
-            get { return ownMaterial ?? (ownMaterial = new Material { name = name }); }
-            set { ownMaterial = value; }
-        }
+        public Material material { get { return ownMaterial ?? (ownMaterial = new Material { name = name }); } }
     }
 
     public class SpriteRenderer : Renderer
@@ -65,11 +60,7 @@ namespace UnityEngine.UI
     {
         public Color color = Color.white;
         Material ownMaterial;
-        public Material material
-        {
-            get { return ownMaterial ?? (ownMaterial = new Material { name = name }); }
-            set { ownMaterial = value; }
-        }
+        public Material material { get { return ownMaterial ?? (ownMaterial = new Material { name = name }); } }
         public RectTransform rectTransform { get { return (RectTransform)transform; } }
     }
 

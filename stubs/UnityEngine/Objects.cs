@@ -70,7 +70,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         public Transform transform { get; }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -171,7 +170,6 @@ namespace UnityEngine
         internal GameObject go;
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go.transform; } }
-        public string tag { get { return go.tag; } set { go.tag = value; } }
         public override string name { get { return go.name; } set { go.name = value; } }
         public T GetComponent<T>() { return go.GetComponent<T>(); }
 
@@ -185,7 +183,7 @@ namespace UnityEngine
 
     /// <summary>Position, rotation and scale, with a parent and children. A child's position follows
     /// its parent's position (this stand-in does not rotate or scale children with their parent).</summary>
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
@@ -230,8 +228,6 @@ namespace UnityEngine
         }
 
         public void Translate(Vector3 translation) { localPosition += rotation * translation; }
-
-        public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
         internal override Component CloneFor(GameObject owner) { throw new InvalidOperationException(); }
     }

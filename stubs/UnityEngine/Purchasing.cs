@@ -43,12 +43,10 @@ namespace UnityEngine.Purchasing
     {
         public string id { get; }
         public string storeSpecificId { get; }
-        public ProductType type { get; }
-        public ProductDefinition(string id, string storeSpecificId, ProductType type)
+        public ProductDefinition(string id, string storeSpecificId)
         {
             this.id = id;
             this.storeSpecificId = storeSpecificId;
-            this.type = type;
         }
     }
 
@@ -96,7 +94,7 @@ namespace UnityEngine.Purchasing
         public static ConfigurationBuilder Instance(StandardPurchasingModule module) { return new ConfigurationBuilder(); }
         public ConfigurationBuilder AddProduct(string id, ProductType type, IDs storeIDs)
         {
-            products.Add(new ProductDefinition(id, id, type));
+            products.Add(new ProductDefinition(id, id));
             return this;
         }
     }

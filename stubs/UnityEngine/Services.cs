@@ -73,13 +73,8 @@ namespace UnityEngine
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         readonly Task<string> request;
-        public readonly string url;
 
-        public WWW(string url)
-        {
-            this.url = url;
-            request = Get(url);
-        }
+        public WWW(string url) { request = Get(url); }
 
         static async Task<string> Get(string url)
         {
@@ -95,7 +90,6 @@ namespace UnityEngine
         }
 
         public string text { get { return request.Result; } }
-        public bool isDone { get { return request.IsCompleted; } }
         public override bool keepWaiting
         {
             get
