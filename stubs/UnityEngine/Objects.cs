@@ -327,6 +327,7 @@ namespace UnityEngine
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Object> toDestroy = new List<Object>();
         internal static int frameCount;
+        static float fixedClock;
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
         /// <summary>Every live object, active or not, in the order made.</summary>
@@ -345,7 +346,10 @@ namespace UnityEngine
                 b.started = true;
                 Call(b, "Start");
             }
-            foreach (MonoBehaviour b in Running().Where(b => b.started)) Call(b, "FixedUpdate");
+            // FixedUpdate runs once per frame time of scaled time passed, so not at all while
+            // timeScale is 0.
+            for (fixedClock += Time.deltaTime; fixedClock > frameTime / 2; fixedClock -= frameTime)
+                foreach (MonoBehaviour b in Running().Where(b => b.started)) Call(b, "FixedUpdate");
             foreach (MonoBehaviour b in Running().Where(b => b.started)) Call(b, "Update");
             foreach (Coroutine c in coroutines.ToList())
             {
@@ -430,6 +434,7 @@ namespace UnityEngine
             SceneManager.Clear();
             Time.timeScale = 1;
             Time.scaledClock = 0;
+            fixedClock = 0;
             Time.unscaledClock = 0;
         }
     }
