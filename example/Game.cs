@@ -12,6 +12,7 @@ using UnityEngine.UI;
 public static class Game
 {
     static Dictionary<string, string> shown = new Dictionary<string, string>();
+    static Dictionary<GameObject, string> shownIds = new Dictionary<GameObject, string>();
 
     /// <summary>A new start: the save file, then the first scene (the one holding starter), and
     /// frames until the title is up.</summary>
@@ -124,7 +125,7 @@ public static class Game
         return Host.Objects.Select(o => new KeyValuePair<string, GameObject>(ids[o], o)).ToList();
     }
 
-    static string Show(float f) { return f.ToString("0.##", CultureInfo.InvariantCulture); }
+    static string Show(float f) { return (Math.Abs(f) < 0.005f ? 0f : f).ToString("0.##", CultureInfo.InvariantCulture); }
 
     /// <summary>What a player would see, saved values and main's static values, one line a key;
     /// an object's own key ("ID") holds the scene it belongs to.</summary>
@@ -187,6 +188,8 @@ public static class Game
     public static void PrintChanges()
     {
         Dictionary<string, string> now = State();
+        var renamed = idOf.Where(p => shownIds.TryGetValue(p.Key, out string was) && was != p.Value)
+            .ToDictionary(p => shownIds[p.Key], p => p.Value);
         var unloaded = shown.Keys.Where(k => k.StartsWith("scene::") && !now.ContainsKey(k)).Select(k => k.Substring(7)).ToList();
         var loaded = now.Keys.Where(k => k.StartsWith("scene::") && !shown.ContainsKey(k)).Select(k => k.Substring(7)).ToList();
         foreach (string scene in unloaded) Console.WriteLine("scene " + scene + " unloaded");
@@ -195,7 +198,7 @@ public static class Game
         {
             if (pair.Key.StartsWith("saved::")) Console.WriteLine("saved " + pair.Key.Substring(7) + " deleted");
             else if (!pair.Key.Contains("::") && now.ContainsKey("scene::" + pair.Value) && !loaded.Contains(pair.Value))
-                Console.WriteLine("destroyed " + pair.Key);
+                Console.WriteLine(renamed.ContainsKey(pair.Key) ? pair.Key + " is now " + renamed[pair.Key] : "destroyed " + pair.Key);
             else if (pair.Key.EndsWith("::web view") && now.ContainsKey(pair.Key.Substring(0, pair.Key.Length - 10)))
                 Console.WriteLine(pair.Key.Replace("::", " ") + " removed");
         }
@@ -209,7 +212,8 @@ public static class Game
             else if (kind == "")
             {
                 int parent = id.LastIndexOf('/');
-                if (!loaded.Contains(pair.Value) && (parent < 0 || shown.ContainsKey(id.Substring(0, parent)))) Console.WriteLine("made " + id);
+                if (!loaded.Contains(pair.Value) && (parent < 0 || shown.ContainsKey(id.Substring(0, parent))) && !renamed.ContainsValue(id))
+                    Console.WriteLine("made " + id);
             }
             else if (!shown.ContainsKey(id) && (kind != "text" && kind != "web view" || pair.Value == "")) continue;
             else if (kind == "text") Console.WriteLine(id + ": " + pair.Value);
@@ -217,5 +221,6 @@ public static class Game
             else Console.WriteLine(id + " " + kind + " " + pair.Value);
         }
         shown = now;
+        shownIds = new Dictionary<GameObject, string>(idOf);
     }
 }
