@@ -85,6 +85,14 @@ public static class Scenes
 
     static Collider2D Touchable(GameObject o) { return o.AddComponent<Collider2D>(); }
 
+    /// <summary>A picture with a collider, such as an enemy, a missile or an item.</summary>
+    static GameObject Thing(string name, GameObject parent, string tag = "Untagged")
+    {
+        GameObject o = Spr(name, parent, null, tag).gameObject;
+        Touchable(o);
+        return o;
+    }
+
     /// <summary>The screen's close button: unloadScene with its sound; Iap is the screen's canvas.</summary>
     static void Closer(Canvas screen)
     {
@@ -169,9 +177,8 @@ public static class Scenes
         spawner.EnemyArrow2 = Img("EnemyArrow2", null, "arrow").gameObject;
         GameObject Enemy(string name)
         {
-            GameObject e = Spr(name, prefabs, null, "Enemy").gameObject;
+            GameObject e = Thing(name, prefabs, "Enemy");
             e.AddComponent<enemyMove>().Speed = 2;
-            Touchable(e);
             return e;
         }
         spawner.bird = Enemy("bird");
@@ -193,34 +200,24 @@ public static class Scenes
         AudioSource coinSound = Obj("coinSound").AddComponent<AudioSource>();
         for (int i = 0; i < 3; i++)
         {
-            GameObject c = Spr("coin", game.coinSet, null, "item").gameObject;
+            GameObject c = Thing("coin", game.coinSet, "item");
             c.transform.localPosition = new Vector3(i - 1, 0, 0);
-            Touchable(c);
             coinMove fly2 = c.AddComponent<coinMove>();
             fly2.coinUI = coinCounter.transform;
             fly2.coinsound = coinSound;
         }
-        game.potionItem = Spr("potion", prefabs, null, "item").gameObject;
-        Touchable(game.potionItem);
+        game.potionItem = Thing("potion", prefabs, "item");
         Touchable(Obj("deleter", camera, "Untagged", 0, -9)).gameObject.AddComponent<deleter>();
 
         // The boss and what it fires.
-        dragon boss = Sounding<dragon>(Spr("dragon", prefabs).gameObject);
-        Touchable(boss.gameObject);
+        dragon boss = Sounding<dragon>(Thing("dragon", prefabs));
         game.dragon = boss.gameObject;
-        GameObject Missile(string name)
-        {
-            GameObject m = Spr(name, prefabs, null, "missile").gameObject;
-            Touchable(m);
-            return m;
-        }
-        boss.missile_1 = Missile("enemyMissile_1");
-        boss.missile_2 = Missile("enemyMissile_2");
-        boss.missile_3 = Missile("enemyMissile_3");
-        boss.missile_4 = Missile("enemyMissile_4");
-        boss.missile_5 = Missile("enemyMissile_5");
-        boss.kiteMissileObj = Spr("kiteMissile1", prefabs, null, "myMissle").gameObject;
-        Touchable(boss.kiteMissileObj);
+        boss.missile_1 = Thing("enemyMissile_1", prefabs, "missile");
+        boss.missile_2 = Thing("enemyMissile_2", prefabs, "missile");
+        boss.missile_3 = Thing("enemyMissile_3", prefabs, "missile");
+        boss.missile_4 = Thing("enemyMissile_4", prefabs, "missile");
+        boss.missile_5 = Thing("enemyMissile_5", prefabs, "missile");
+        boss.kiteMissileObj = Thing("kiteMissile1", prefabs, "myMissle");
         Sounding<bomb>(boss.kiteMissileObj);
         boss.realKite = kiteObj;
         boss.Kite = kites;
