@@ -42,8 +42,8 @@ public static class Game
         for (int i = 0; i < count; i++) Host.RunFrame();
     }
 
-    /// <summary>An object, active or not, by its name or its path (a/b); a second object of the
-    /// same path is PATH#2, and so on.</summary>
+    /// <summary>An object, active or not, by its path (a/b), the end of its path, or its name; a
+    /// second object of one path is PATH#2, and so on.</summary>
     public static GameObject Find(string id)
     {
         var ids = Ids();
