@@ -51,9 +51,7 @@ public class EquipmentTests
         Game.Click("kiteItems(Clone)#3/up", "Close");
         Assert.False(Play.Shown("equipmentCanvas/info"));
 
-        Game.Click("close", "unloadLevel", "equipment");
-        Game.Frames(8);
-        Game.Load("equipment");
+        Play.Reopen("equipment");
         Assert.DoesNotContain("Exception", Play.log.ToString());
         Assert.Equal("17%", Play.Text("energyNum"));
         Assert.Equal(4, Game.Find("Content").transform.childCount);

@@ -87,6 +87,15 @@ static class Play
         Xunit.Assert.True(done());
     }
 
+    /// <summary>The screen's close button closes it, then it opens again and a frame passes.</summary>
+    public static void Reopen(string scene)
+    {
+        Game.Click("close", "unloadLevel", scene);
+        Game.Frames(8);
+        Game.Load(scene);
+        Game.Frames(1);
+    }
+
     public static T Get<T>(string id) { return Game.Find(id).GetComponent<T>(); }
     public static string Text(string id) { return Get<Text>(id).text; }
     public static bool Shown(string id) { return Game.Find(id).transform.localScale.x != 0; }

@@ -3,14 +3,6 @@ using Xunit;
 
 public class ScreenTests
 {
-    static void Reopen(string scene)
-    {
-        Game.Click("close", "unloadLevel", scene);
-        Game.Frames(8);
-        Game.Load(scene);
-        Game.Frames(1);
-    }
-
     [Fact]
     public void J4_random_box_grants_and_shows_a_kite_part_or_an_item_and_none_without_boxes()
     {
@@ -27,14 +19,14 @@ public class ScreenTests
         Assert.True(Play.Shown("ItemName"));
 
         Play.Answer("coin-500");
-        Reopen("boxOpen");
+        Play.Reopen("boxOpen");
         Assert.Equal(507, PlayerPrefs.GetInt("coin"));
         Assert.Equal(0, PlayerPrefs.GetInt("box"));
         Assert.Equal("COIN", Play.Text("ItemName"));
         Assert.Equal("+500\n", Play.Text("Option"));
         Assert.Equal("coin", Play.Sprite("BOX"));
 
-        Reopen("boxOpen");
+        Play.Reopen("boxOpen");
         Assert.True(Play.Get<Canvas>("noBox").enabled);
         Assert.False(Play.Get<Canvas>("boxOpen").enabled);
 
