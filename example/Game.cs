@@ -145,7 +145,8 @@ public static class Game
             state[id] = root.gameObject.scene.name;
             state[id + "::is"] = o.activeSelf ? "active" : "inactive";
             Vector3 scale = o.transform.localScale;
-            state[id + "::is shown"] = scale.x == 0 || scale.y == 0 ? "no (scale 0)" : "yes";
+            state[id + "::is shown"] = scale.x == 0 || scale.y == 0 ? "no (scale 0)" : scale.x == 1 && scale.y == 1 ? "yes" : "yes (scale " + Show(scale.x) + ")";
+            if (o.tag == "missile" || o.tag == "myMissle") state[id + "::at"] = o.transform.position.ToString();
             foreach (Component c in o.GetComponents<Component>())
             {
                 switch (c)

@@ -286,7 +286,7 @@ public class dragon : MonoBehaviour
 
                     newPlanetAlert.transform.Find("ment").GetComponent<Text>().text = language.Lang[123] + " - " + language.Lang[(111 + mapChg)];
                     newPlanetAlert.transform.Find("item").GetComponent<Image>().sprite = GameObject.FindGameObjectWithTag("planet").transform.Find(mapChg.ToString()).GetComponent<Image>().sprite;
-                    StartCoroutine(questAlretOn());
+                    newPlanetAlert.StartCoroutine(questAlretOn());
                 }
 
 

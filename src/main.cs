@@ -4,8 +4,9 @@ using UnityEngine;
 
 /// <summary>
 /// The game's controller. Its static fields are the run's state that the other scripts read and
-/// write; its Start loads the saved totals and the run's loads, and while a run is on it climbs the
-/// camera, counts the meters, drops coin sets and potions, and brings a boss at each boss distance.
+/// write; its Start sets the run's state back, loads the saved totals and the run's loads, and while
+/// a run is on it climbs the camera into space, counts the meters, drops coin sets and potions, and
+/// brings a boss at each boss distance, until energy runs out.
 /// </summary>
 public class main : MonoBehaviour {
 
@@ -63,6 +64,21 @@ public class main : MonoBehaviour {
 	int potionStep = 0;
 
 	void Start () {
+		// Static values live on across scene loads: each load of mainScene begins a new game.
+		titleOn = 0;
+		startGameOn = 0;
+		spaceOn = 0;
+		makeBoss = 0;
+		bossModeOn = 0;
+		drangonReady = 0;
+		totalBoss = 0;
+		dragonDamage = 0f;
+		meter = 0f;
+		energy = 100f;
+		fever = 0f;
+		gameCoin = 0;
+		ready.EnemyGo = 0;
+
 		firstStart = PlayerPrefs.GetInt ("started").Equals (0) ? 1 : 0;
 		PlayerPrefs.SetInt ("started", 1);
 
@@ -81,8 +97,16 @@ public class main : MonoBehaviour {
 		if (startGameOn.Equals (0)) {
 			return;
 		}
+		if (energy <= 0) {
+			startGameOn = 0;
+			ready.EnemyGo = 0;
+			return;
+		}
 
-		cam.transform.Translate (Vector2.up * Time.deltaTime * climbSpeed);
+		// The camera climbs until it is in space and holds there; the meters count on.
+		if (spaceOn.Equals (0)) {
+			cam.transform.Translate (Vector2.up * Time.deltaTime * climbSpeed);
+		}
 		meter += Time.deltaTime * climbSpeed * meterPerUnit;
 		spaceOn = cam.transform.position.y > spaceHeight ? 1 : 0;
 
@@ -99,8 +123,7 @@ public class main : MonoBehaviour {
 
 		if (meter >= bossDistance * (totalBoss + 1) && makeBoss.Equals (0)) {
 			makeBoss = 1;
-			GameObject boss = Instantiate (dragon, new Vector2 (0, cam.transform.position.y - 6f), Quaternion.identity);
-			boss.transform.parent = cam.transform;
+			Instantiate (dragon, new Vector2 (0, cam.transform.position.y - 6f), Quaternion.identity);
 		}
 	}
 

@@ -12,7 +12,7 @@ public class BossTests
         return Host.Objects.FirstOrDefault(o => o.name == name + "(Clone)");
     }
 
-    static GameObject Boss() { return Game.Find("Main Camera/dragon(Clone)"); }
+    static GameObject Boss() { return Game.Find("dragon(Clone)"); }
 
     [Fact]
     public void J16_boss_rises_drifts_fires_takes_kite_missile_damage_and_dies_at_its_threshold()
@@ -27,6 +27,14 @@ public class BossTests
         Assert.Equal(0, main.bossModeOn);
         Play.FramesUntil(() => main.bossModeOn == 1, 110);
         Assert.Equal(200, main.drangonReady);
+        Assert.Null(boss.transform.parent);
+        Assert.InRange(boss.transform.position.y - Game.Find("kite").transform.position.y, 3f, 5f);
+        Play.FramesUntil(() => Clone("enemyMissile_1") != null, 20);
+        Vector3 shot = Clone("enemyMissile_1").transform.position;
+        Assert.InRange(shot.y, boss.transform.position.y - 0.1f, boss.transform.position.y);
+        Assert.InRange(shot.x, boss.transform.position.x - 3f, boss.transform.position.x + 3f);
+        Game.Frames(5);
+        Assert.True(Clone("enemyMissile_1").transform.position.y < shot.y);
 
         Play.FramesUntil(() => Math.Abs(boss.transform.localPosition.x) == 1.4f, 500);
         Game.Frames(5);
@@ -80,6 +88,14 @@ public class BossTests
         Assert.Equal("FOUND A NEW PLANET - MOON", Play.Text("newPlanetAlert/ment"));
         Assert.Equal("planet_1", Play.Sprite("newPlanetAlert/item"));
         Assert.Equal("bg_1", Clone("BG_new_up").GetComponent<SpriteRenderer>().sprite.name);
+        Transform alert = Game.Find("newPlanetAlert").transform;
+        float scale = alert.localScale.x;
+        Game.Frames(1);
+        Assert.True(alert.localScale.x > scale);
+        Play.FramesUntil(() => alert.localScale.x >= 0.9f, 10);
+        Game.Frames(95);
+        Assert.True(Play.Shown("newPlanetAlert"));
+        Play.FramesUntil(() => !Play.Shown("newPlanetAlert"), 10);
 
         main.totalBoss = 53;
         PlayerPrefs.SetInt("planet", 8);

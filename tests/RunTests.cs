@@ -50,11 +50,16 @@ public class RunTests
         Assert.NotEmpty(Clones("coinSet"));
         Assert.Contains(Host.Objects, o => o.name == "potion(Clone)");
         Play.FramesUntil(() => main.spaceOn == 1, 200);
-        Assert.True(Game.Find("Main Camera").transform.position.y > 30f);
+        height = Game.Find("Main Camera").transform.position.y;
+        Assert.InRange(height, 30f, 30.05f);
+        float meter = main.meter;
+        Game.Frames(100);
+        Assert.Equal(height, Game.Find("Main Camera").transform.position.y);
+        Assert.Equal(meter + 200, main.meter, 1);
 
         Play.FramesUntil(() => main.makeBoss == 1);
         Assert.InRange(main.meter, 4000f, 4010f);
-        Assert.NotNull(Game.Find("Main Camera/dragon(Clone)"));
+        Assert.Null(Game.Find("dragon(Clone)").transform.parent);
     }
 
     [Fact]
@@ -184,10 +189,20 @@ public class RunTests
         Game.Frames(1);
         Assert.True(item == null);
 
-        Play.FramesUntil(() => Game.Find("Main Camera/dragon(Clone)") != null);
+        Play.FramesUntil(() => Game.Find("dragon(Clone)") != null);
         energy = main.energy;
-        Game.Touch("kite", "Main Camera/dragon(Clone)");
+        Game.Touch("kite", "dragon(Clone)");
         Assert.Equal(energy - 20, main.energy);
+
+        while (main.energy > 0) Game.Touch("kite", "dragon(Clone)");
+        Game.Frames(1);
+        Assert.Equal(0, main.startGameOn);
+        Assert.Equal(0, ready.EnemyGo);
+        float meter = main.meter;
+        int made = Host.Objects.Count(o => o.name.Contains("(Clone)") && o.tag != "missile" && o.tag != "myMissle");
+        Game.Frames(500);
+        Assert.Equal(meter, main.meter);
+        Assert.Equal(made, Host.Objects.Count(o => o.name.Contains("(Clone)") && o.tag != "missile" && o.tag != "myMissle"));
     }
 
     [Fact]

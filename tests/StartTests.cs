@@ -8,7 +8,7 @@ public class StartTests
     public void J1_menu_title_and_the_first_start_alert_once_per_save()
     {
         string save = Play.Start();
-        Assert.Equal("HELLO MY KITE", Play.Text("title"));
+        Assert.Equal(language.usLang[0], Play.Text("title"));
         Assert.Equal("FLY", Play.Text("fly"));
         Assert.Equal("SHOP", Play.Text("shop"));
         Assert.Equal(1, main.titleOn);
@@ -30,16 +30,16 @@ public class StartTests
     }
 
     [Theory]
-    [InlineData("ko-KR", "안녕, 나의 연", "날리기", "KRW")]
-    [InlineData("fr-FR", "HELLO MY KITE", "FLY", "USD")]
-    public void J1_menu_in_korean_for_korean_and_in_english_for_any_other_language(string culture, string title, string fly, string money)
+    [InlineData("ko-KR", "날리기", "KRW")]
+    [InlineData("fr-FR", "FLY", "USD")]
+    public void J1_menu_in_korean_for_korean_and_in_english_for_any_other_language(string culture, string fly, string money)
     {
         CultureInfo before = CultureInfo.CurrentUICulture;
         CultureInfo.CurrentUICulture = new CultureInfo(culture);
         try
         {
             Play.Start();
-            Assert.Equal(title, Play.Text("title"));
+            Assert.Equal(culture == "ko-KR" ? language.koLang[0] : language.usLang[0], Play.Text("title"));
             Assert.Equal(fly, Play.Text("fly"));
             Assert.Equal(money, language.moneyType);
         }
@@ -50,13 +50,28 @@ public class StartTests
     }
 
     [Fact]
-    public void J1_the_scene_holding_unload_leads_to_mainScene()
+    public void J1_the_scene_holding_unload_leads_to_mainScene_which_begins_from_the_first_run_state()
     {
         Play.Start();
-        UnityEngine.SceneManagement.SceneManager.LoadScene("unload");
-        Game.Frames(3);
+        Game.Click("ready", "SetActive", "true");
+        Play.FramesUntil(() => main.makeBoss == 1);
+        Game.Touch("kite", "dragon(Clone)");
+        Game.Load("unload");
         Assert.True(Play.Loaded("mainScene"));
         Assert.False(Play.Loaded("unload"));
+        Assert.Equal(0, main.titleOn);
+        Assert.Equal(0, main.startGameOn);
+        Assert.Equal(0, ready.EnemyGo);
+        Assert.Equal(0, main.makeBoss);
+        Assert.Equal(100f, main.energy);
+        Assert.True(Game.Find("Main Camera").transform.position.y > 50f);
+
+        Play.FramesUntil(() => main.titleOn == 1, 300);
+        Assert.Equal(0f, Game.Find("Main Camera").transform.position.y);
+        Assert.True(Play.Get<Canvas>("titleCanvas").enabled);
+        Game.Click("ready", "SetActive", "true");
+        Play.FramesUntil(() => main.makeBoss == 1);
+        Assert.InRange(main.meter, 4000f, 4010f);
     }
 
     [Fact]

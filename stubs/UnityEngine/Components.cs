@@ -56,7 +56,8 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
-    public class Graphic : Behaviour
+    // As in Unity, a Graphic is a MonoBehaviour (through UIBehaviour), so it runs coroutines.
+    public class Graphic : MonoBehaviour
     {
         public Color color = Color.white;
         Material ownMaterial;
