@@ -22,7 +22,7 @@ public static class Scenes
         {
             case "starter": Obj("starter").AddComponent<starter>(); return true;
             case "unload": Obj("unload").AddComponent<unload>(); return true;
-            case "netWorkError": return true;
+            case "netWorkError": Closer(null); return true;
             case "mainScene": MainScene(); return true;
             case "shop": Shop(); return true;
             case "diaShop": DiaShop(); return true;
@@ -93,7 +93,7 @@ public static class Scenes
         return o;
     }
 
-    /// <summary>The screen's close button: unloadScene with its sound; Iap is the screen's canvas.</summary>
+    /// <summary>The screen's close button: unloadScene with its sound; Iap is the screen's canvas, if it has one.</summary>
     static void Closer(Canvas screen)
     {
         Sounding<unloadScene>(Obj("close")).Iap = screen;
@@ -415,7 +415,7 @@ public static class Scenes
         e.kiteItems.transform.localPosition = new Vector3(0, -1, 0);
         foreach (string part in new[] { "up", "down", "left", "right" })
         {
-            kiteItemChoice choice = Img(part, e.kiteItems.gameObject, "blank").gameObject.AddComponent<kiteItemChoice>();
+            kiteItemChoice choice = Img(part, e.kiteItems.gameObject, "kite_" + part).gameObject.AddComponent<kiteItemChoice>();
             choice.Kite = kiteShown.transform;
             choice.info = info.transform;
             choice.Canvas = stats.transform;
@@ -480,5 +480,6 @@ public static class Scenes
         webview w = Obj("webview").AddComponent<webview>();
         w.Close = Img("Close", null, "close");
         w.Close.transform.localScale = new Vector3(0, 0, 0);
+        Closer(null);
     }
 }

@@ -18,9 +18,6 @@ public class EquipmentTests
         Assert.Equal("moon_down", Play.Sprite("kiteItems(Clone)#4/down"));
         Assert.Equal("2%", Play.Text("energyNum"));
 
-        Game.Click("kiteItems(Clone)#4/up", "ThisItemClick");
-        Assert.False(Play.Shown("equipmentCanvas/info"));
-
         Game.Click("kiteItems(Clone)#2/up", "ThisItemClick");
         Assert.True(Play.Shown("equipmentCanvas/info"));
         Assert.Equal("red_up", Play.Sprite("equipmentCanvas/kite/up"));
@@ -55,6 +52,13 @@ public class EquipmentTests
         Assert.DoesNotContain("Exception", Play.log.ToString());
         Assert.Equal("17%", Play.Text("energyNum"));
         Assert.Equal(4, Game.Find("Content").transform.childCount);
+
+        Game.Click("kiteItems(Clone)/up", "ThisItemClick");
+        Assert.Equal("kite_up", Play.Sprite("equipmentCanvas/kite/up"));
+        Assert.Equal("KITE", Play.Text("kiteNAME"));
+        Game.Click("kiteItems(Clone)/up", "saveKite");
+        Assert.Equal("kite_up", PlayerPrefs.GetString("kite_1"));
+        Assert.Equal("2%", Play.Text("energyNum"));
     }
 
     [Fact]

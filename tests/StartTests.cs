@@ -85,6 +85,14 @@ public class StartTests
         Assert.True(Play.Loaded("shop"));
         Game.Frames(1);
         Assert.False(Play.Loaded("shop"));
+        foreach (string scene in new[] { "community", "netWorkError" })
+        {
+            Game.Load(scene);
+            Game.Click("close", "unloadLevel", scene);
+            Assert.Equal(1, Play.Played("close"));
+            Game.Frames(8);
+            Assert.False(Play.Loaded(scene));
+        }
 
         Game.Click("unloadScene", "reloadScenes", "shop");
         Assert.True(Play.Loaded("shop"));
