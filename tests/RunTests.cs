@@ -199,10 +199,11 @@ public class RunTests
         Assert.Equal(0, main.startGameOn);
         Assert.Equal(0, ready.EnemyGo);
         float meter = main.meter;
-        int made = Host.Objects.Count(o => o.name.Contains("(Clone)") && o.tag != "missile" && o.tag != "myMissle");
+        Func<int> made = () => Host.Objects.Count(o => o.name.Contains("(Clone)") && o.tag != "missile" && o.tag != "myMissle");
+        int count = made();
         Game.Frames(500);
         Assert.Equal(meter, main.meter);
-        Assert.Equal(made, Host.Objects.Count(o => o.name.Contains("(Clone)") && o.tag != "missile" && o.tag != "myMissle"));
+        Assert.Equal(count, made());
     }
 
     [Fact]
