@@ -223,17 +223,17 @@ public class boxOPEN : MonoBehaviour
 					else if(name.Contains("down"))
 					{
 						Option.text = language.Lang[55];
-						selectedOption = 1;
+						selectedOption = 3;
 					}
 					else if(name.Contains("left"))
 					{
 						Option.text = language.Lang[56];
-						selectedOption = 2;
+						selectedOption = 1;
 					}
 					if(name.Contains("right"))
 					{
 						Option.text = language.Lang[57];
-						selectedOption = 3;
+						selectedOption = 2;
 					}
 					
 					KiteOptions resize = JsonUtility.FromJson<KiteOptions>(kiteOption);

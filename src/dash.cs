@@ -92,9 +92,8 @@ public class dash : MonoBehaviour
             }
         }
 
-        // This block runs on every button instance, so each instance with dashOn set applies its
-        // own movement and meter gain.
-        if (dashOn.Equals(1))
+        // dashOn is shared, so only the dash button applies the movement and meter gain.
+        if (dashOn.Equals(1) && Type.Equals("dash"))
         {
             cnt++;
             if (!main.spaceOn.Equals(1))
@@ -117,7 +116,8 @@ public class dash : MonoBehaviour
             cnt = 0;
             if (dashDelayOn.Equals(0) && main.feverOn.Equals(0) && main.spaceOn.Equals(1))
             {
-                color.a = 1f;
+                // A button with no uses left stays dimmed.
+                if (apito > 0) color.a = 1f;
                 button.color = color;
             }
             else

@@ -36,7 +36,8 @@ public class dragon : MonoBehaviour
     private int m9_makeTime = 0;
     private int m10_makeTime = 0;
     private int m11_makeTime = 0;
-    private bool lastSceneOn = false;
+    // Static, as each boss is a new copy: the ending opens once.
+    private static bool lastSceneOn = false;
     private Vector2 move = Vector2.left;
     /// <summary>
     /// Base health per boss level; the kill threshold is Energy * (main.totalBoss + 1), so the

@@ -28,30 +28,29 @@ public class kite : MonoBehaviour {
             damageKite.transform.position =new Vector3(this.transform.position.x, this.transform.position.y-0.25f, 1);
             
             Vector3 pos = mainCam.transform.position;
-            // Offsets add to the camera's current x: +0.3, -0.6, +0.5, -0.4, +0.3, -0.1 over
-            // frames 1 to 11 sum to -0.3, so each hit leaves the camera 0.3 left of where it
-            // began.
+            // Offsets add to the camera's current x, one a frame: +0.3, -0.6, +0.5, -0.4, +0.3,
+            // -0.1 over frames 1 to 6 sum to 0, so the camera ends where it began.
             if(damageCnt < 2)
             {
                 mainCam.transform.position = new Vector3(pos.x + 0.3f, pos.y, pos.z);
             }
-            else if(damageCnt < 4)
+            else if(damageCnt < 3)
             {
                 mainCam.transform.position = new Vector3(pos.x - 0.6f, pos.y, pos.z);
             }
-            else if (damageCnt < 6)
+            else if (damageCnt < 4)
             {
                 mainCam.transform.position = new Vector3(pos.x + 0.5f, pos.y, pos.z);
             }
-            else if (damageCnt < 8)
+            else if (damageCnt < 5)
             {
                 mainCam.transform.position = new Vector3(pos.x - 0.4f, pos.y, pos.z);
             }
-            else if (damageCnt < 10)
+            else if (damageCnt < 6)
             {
                 mainCam.transform.position = new Vector3(pos.x + 0.3f, pos.y, pos.z);
             }
-            else if (damageCnt < 12)
+            else if (damageCnt < 7)
             {
                 mainCam.transform.position = new Vector3(pos.x -0.1f, pos.y, pos.z);
             }
@@ -72,18 +71,18 @@ public class kite : MonoBehaviour {
     {
         if (col.gameObject.tag.Equals("Enemy"))
         {
-            // Only cloned enemies are destroyed and trigger the effect, and only when dashOn is 0,
-            // yet energy and fever drop below for any Enemy hit.
+            // Only cloned enemies count, and only when dashOn is 0: they are destroyed, trigger the
+            // effect and cost energy and fever.
             if (dash.dashOn.Equals(0) && col.gameObject.name.Contains("(Clone)"))// 대쉬 중엔 충돌체크가 되지 않게 해야함
             {
                 damageOn = 1;
                 Bomb.GetComponent<AudioSource>().Play();
                 Destroy(col.gameObject);
                 Bomb.Play();
-            }
 
-            main.energy -= 10;
-            main.fever -= 5;
+                main.energy -= 10;
+                main.fever -= 5;
+            }
         }
         else if (col.gameObject.name.Contains("dragon"))
         {

@@ -68,8 +68,9 @@ public class kiteItemChoice : MonoBehaviour {
         }
 
 
-        // The down slot also swaps the separate tail image so tail and body match.
-        if (showWhere.Equals("2")) //아래 꼬리 부분 2번 익룡인지 뱀인지
+        // The down slot also swaps the separate tail image so tail and body match, when the part
+        // was shown.
+        if (showWhere.Equals("2") && (name[0].Equals("kite") || PlayerPrefs.GetInt(name[0] + "_2").Equals(1))) //아래 꼬리 부분 2번 익룡인지 뱀인지
         {
             for (int i = 0; i < kites.Length; i++)
             {
@@ -111,9 +112,11 @@ public class kiteItemChoice : MonoBehaviour {
             // Throws if setOptions has no "<set>SetOption" entry.
             KiteOptions optionList = JsonUtility.FromJson<KiteOptions>(kiteList.setOptions[kiteNames[0] + "SetOption"]);
 
+            // Slots 1, 2, 3, 4 show options 0 (energy), 3 (wind resist), 1 (speed), 2 (fever time).
+            int option = new int[] { 0, 3, 1, 2 }[int.Parse(kiteWhere) - 1];
             info.Find("option").GetComponent<Text>().font = language.Font;
-            info.Find("option").GetComponent<Text>().text = optionList.options[int.Parse(kiteWhere) - 1];
-            info.Find("optionValue").GetComponent<Text>().text = optionList.value[int.Parse(kiteWhere) - 1].ToString() + "%";
+            info.Find("option").GetComponent<Text>().text = optionList.options[option];
+            info.Find("optionValue").GetComponent<Text>().text = optionList.value[option].ToString() + "%";
             info.Find("setBonus").GetComponent<Text>().font = language.Font;
             info.Find("setBonus").GetComponent<Text>().text = language.Lang[84];
 

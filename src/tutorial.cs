@@ -27,10 +27,11 @@ public class tutorial : MonoBehaviour
     public void next()
     {
         // The check runs before the increment, so the close request comes on the click after
-        // Lang[158] has been shown. The rest of the method still runs in that same call.
+        // Lang[158] has been shown, and nothing more is shown.
         if (mentCnt >= 158)
         {
             SceneManager.UnloadSceneAsync("tutorial");
+            return;
         }
 
         mentCnt++;

@@ -27,6 +27,9 @@ public class unloadScene : MonoBehaviour {
 		if(Close.Equals(1)) {
 			Destroy (GameObject.Find ("DontDestroyOnLoad"));
 			SceneManager.UnloadSceneAsync (unloadOn);
+			unloadOn = string.Empty;
+			Close = 0;
+			SoundOn = 0;
 		}
 		closeCount++;
 	}

@@ -10,7 +10,8 @@ public class webview : MonoBehaviour
     {
         string url = "https://www.facebook.com/groups/0000000000000000/";
 
-        // Creates a new host object on every call. Only the latest one is kept in webViewObject.
+        // Creates a new host object on every call; an earlier one is removed.
+        if (webViewObject != null) Object.Destroy(webViewObject.gameObject);
         webViewObject = (new GameObject("WebViewObject")).AddComponent<WebViewObject>();
         webViewObject.Init((msg) =>
         {
@@ -25,8 +26,8 @@ public class webview : MonoBehaviour
 
     public void webviewClose()
     {
-        // This destroys the component only, not the GameObject created in StartWebView.
-        Object.Destroy(webViewObject);
+        // Destroys the GameObject created in StartWebView with its component.
+        Object.Destroy(webViewObject.gameObject);
         Close.transform.localScale = new Vector3(0, 0, 0);
 
     }

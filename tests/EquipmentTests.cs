@@ -31,6 +31,8 @@ public class EquipmentTests
         Assert.Equal("", Play.Text("set Value"));
         Assert.Contains("/kiteEquip.php?userId=&kiteWhere=1&kiteName=red_up", Play.server.requests);
 
+        Game.Click("kiteItems(Clone)#2/down", "ThisItemClick");
+        Assert.Equal("WIND RESISTANCE", Play.Text("info/option"));
         foreach (string part in new[] { "down", "left", "right" })
         {
             Game.Click("kiteItems(Clone)#2/" + part, "ThisItemClick");

@@ -76,9 +76,12 @@ public class RunTests
         Game.Click("dashButton", "dashGo");
         Assert.Equal(4, PlayerPrefs.GetInt("dash"));
         Assert.Equal(1, main.gameDash);
-        Game.Frames(8);
-        Assert.True(main.meter >= meter + 2400);
         Assert.Empty(Clones("Enemy"));
+        float energy = main.energy;
+        Host.Touch(Game.Find("kite"), Copy("bird"));
+        Assert.Equal(energy, main.energy);
+        Game.Frames(8);
+        Assert.InRange(main.meter - meter, 2400f, 2420f);
         Assert.True(Play.Shown("dashBlock"));
         Assert.Equal(1, Play.Played("dashButton"));
 
@@ -150,6 +153,8 @@ public class RunTests
         Assert.True(Play.Get<ParticleSystem>("Bomb").isPlaying);
         Assert.Equal(1, Play.Played("Bomb"));
         Assert.NotEqual(cameraX, Game.Find("Main Camera").transform.position.x);
+        Game.Frames(10);
+        Assert.Equal(cameraX, Game.Find("Main Camera").transform.position.x, 3);
 
         int[] costs = { 3, 6, 9, 12, 20 };
         for (int i = 0; i < 5; i++)

@@ -6,17 +6,21 @@ public class ScreenTests
     [Fact]
     public void J4_random_box_grants_and_shows_a_kite_part_or_an_item_and_none_without_boxes()
     {
-        Play.Start("{\"started\":1,\"box\":2,\"coin\":7}");
+        Play.Start("{\"started\":1,\"box\":3,\"coin\":7}");
         Play.Answer("kite-red_1");
         Game.Load("boxOpen");
         Game.Frames(1);
         Assert.Equal(1, Play.Played("boxOPEN"));
-        Assert.Equal(1, PlayerPrefs.GetInt("box"));
+        Assert.Equal(2, PlayerPrefs.GetInt("box"));
         Assert.Equal(1, PlayerPrefs.GetInt("red_1"));
         Assert.Equal("RUBY", Play.Text("ItemName"));
         Assert.Equal("UP\nENERGY +10%", Play.Text("Option"));
         Assert.Equal("red_up", Play.Sprite("BOX"));
         Assert.True(Play.Shown("ItemName"));
+
+        Play.Answer("kite-red_2");
+        Play.Reopen("boxOpen");
+        Assert.Equal("DOWN\nWIND RESISTANCE +10%", Play.Text("Option"));
 
         Play.Answer("coin-500");
         Play.Reopen("boxOpen");

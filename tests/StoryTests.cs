@@ -58,7 +58,7 @@ public class StoryTests
         Assert.True(Play.Shown("Close"));
 
         Game.Click("webview", "webviewClose");
-        Assert.Null(Play.Get<WebViewObject>("WebViewObject"));
+        Assert.Null(Game.Find("WebViewObject"));
         Assert.False(Play.Shown("Close"));
     }
 }
