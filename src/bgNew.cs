@@ -1,5 +1,5 @@
 using UnityEngine;
-using System; using System.IO; using System.Text; using System.Diagnostics; using System.Security; using System.Threading; using System.Reflection; using System.Resources; using System.Runtime.InteropServices; using System.Runtime.CompilerServices; using System.Runtime.ConstrainedExecution; using System.Collections; using System.Collections.Generic; using System.Linq; using System.Globalization;using Object = System.Object;
+using System.Collections;
 
 public class bgNew : MonoBehaviour
 {
