@@ -21,10 +21,6 @@ public class bgNew : MonoBehaviour
                 // original piece stays in place.
                 if (gameObject.name.Contains("(Clone)"))
                 {
-                    int aa = 1;
-                    if (gameObject.name.Contains("BG_new_down"))
-                        aa = -1;
-
                     // The step is per frame, not per second, so the speed follows the frame rate:
                     // 60 fps gives 6 units per second.
                     transform.position = new Vector2(transform.position.x, transform.position.y - 0.1f);

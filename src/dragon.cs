@@ -259,7 +259,7 @@ public class dragon : MonoBehaviour
 
 
                 //maps
-                int mapChg = (int)Mathf.FloorToInt((float)System.Math.Truncate((double)(main.totalBoss / 6)));
+                int mapChg = main.totalBoss / 6;
                 //태양계갯수보다 높아졌으면
                 if (PlayerPrefs.GetInt("planet") < mapChg)
                 {

@@ -415,9 +415,7 @@ public class kiteItemChoice : MonoBehaviour {
             kite = "shield";
         }
 
-        string ret = kite.ToUpper();
-
-        return ret;
+        return kite.ToUpper();
     }
 
     public void Close()

@@ -10,7 +10,6 @@ public class testmov : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		RawImage movTexture = GetComponent<RawImage>();
 		StartCoroutine(ButtonOn());
 	}
 
