@@ -30,8 +30,8 @@ public class bomb : MonoBehaviour
         	GameObject kite = GameObject.FindGameObjectWithTag("kite");
 
         	gameObject.GetComponent<AudioSource>().Play();
-        	GameObject obj2 = Instantiate(gameObject, new Vector2(kite.transform.position.x,kite.transform.parent.transform.position.y), Quaternion.Euler(0,0,-90));
-        	obj2.transform.SetParent(kite.transform.parent.transform.parent);
+        	GameObject missile = Instantiate(gameObject, new Vector2(kite.transform.position.x,kite.transform.parent.transform.position.y), Quaternion.Euler(0,0,-90));
+        	missile.transform.SetParent(kite.transform.parent.transform.parent);
         }
     }
 }

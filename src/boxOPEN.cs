@@ -236,8 +236,8 @@ public class boxOPEN : MonoBehaviour
 						selectedOption = 2;
 					}
 					
-					KiteOptions resize = JsonUtility.FromJson<KiteOptions>(kiteOption);
-					Option.text = Option.text + "\n"+resize.options[selectedOption]+" +" + resize.value[selectedOption]+"%";
+					KiteOptions optionList = JsonUtility.FromJson<KiteOptions>(kiteOption);
+					Option.text = Option.text + "\n"+optionList.options[selectedOption]+" +" + optionList.value[selectedOption]+"%";
 
 					if(itemList[i].name.Equals(name))
 					{

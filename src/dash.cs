@@ -34,10 +34,10 @@ public class dash : MonoBehaviour
 
         // Uses left in this run for the selected button. An unknown Type leaves it at 0, so the
         // button stays dimmed.
-        int apito = 0;
+        int usesLeft = 0;
         if (Type.Equals("dash"))
         {
-            apito = main.gameDash;
+            usesLeft = main.gameDash;
             // While fever is on or space is off, the dash button is dimmed and blocked even if
             // uses remain.
             if (main.feverOn.Equals(1) || main.spaceOn.Equals(0))
@@ -55,13 +55,13 @@ public class dash : MonoBehaviour
                 AudioSource asource = GetComponent<AudioSource>();
                 asource.Stop();
             }
-            apito = main.gameMagnet;
+            usesLeft = main.gameMagnet;
         }
         else if (Type.Equals("potion"))
         {
-            apito = main.gamePotion;
+            usesLeft = main.gamePotion;
         }
-        if (apito <= 0)
+        if (usesLeft <= 0)
         {
             color.a = 0.5f;
             button.color = color;
@@ -117,7 +117,7 @@ public class dash : MonoBehaviour
             if (dashDelayOn.Equals(0) && main.feverOn.Equals(0) && main.spaceOn.Equals(1))
             {
                 // A button with no uses left stays dimmed.
-                if (apito > 0) color.a = 1f;
+                if (usesLeft > 0) color.a = 1f;
                 button.color = color;
             }
             else
@@ -152,14 +152,14 @@ public class dash : MonoBehaviour
             AudioSource asource = GetComponent<AudioSource>();
             asource.Play();
 
-            GameObject[] ySet = GameObject.FindGameObjectsWithTag("Enemy");
-            for (int i = 0; i < ySet.Length; i++)
+            GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");
+            for (int i = 0; i < enemies.Length; i++)
             {
                 // Only spawned copies, whose names contain "(Clone)", are removed. Placed enemies
                 // tagged "Enemy" are kept.
-                if (ySet[i].name.Contains("(Clone)"))
+                if (enemies[i].name.Contains("(Clone)"))
                 {
-                    Destroy(ySet[i]);
+                    Destroy(enemies[i]);
                 }
             }
 

@@ -287,7 +287,7 @@ public class dragon : MonoBehaviour
 
                     newPlanetAlert.transform.Find("ment").GetComponent<Text>().text = language.Lang[123] + " - " + language.Lang[(111 + mapChg)];
                     newPlanetAlert.transform.Find("item").GetComponent<Image>().sprite = GameObject.FindGameObjectWithTag("planet").transform.Find(mapChg.ToString()).GetComponent<Image>().sprite;
-                    newPlanetAlert.StartCoroutine(questAlretOn());
+                    newPlanetAlert.StartCoroutine(questAlertOn());
                 }
 
 
@@ -323,7 +323,7 @@ public class dragon : MonoBehaviour
     /// Grows the alert from 0 to full scale over about 11 frames, holds it for 2 seconds, then
     /// hides it by setting scale 0.
     /// </summary>
-    private IEnumerator questAlretOn()
+    private IEnumerator questAlertOn()
     {
         for (float i = 0; i <= 1; i += 0.1f)
         {

@@ -134,24 +134,24 @@ public class enemy : MonoBehaviour {
 
 
             int leftright = UnityEngine.Random.Range(0, 2);
-            float cnty = cam.transform.position.y + UnityEngine.Random.Range(-4.5f, 4.5f);
-            float minusMinus = 5f;
+            float spawnY = cam.transform.position.y + UnityEngine.Random.Range(-4.5f, 4.5f);
+            float spawnX = 5f;
             // flipX is set on the prefab itself, so the clone takes it and enemyMove reads it to
             // choose its direction.
             chkType.GetComponent<SpriteRenderer>().flipX = false;
             if (leftright.Equals(0))
             {
-                minusMinus = -5f;
+                spawnX = -5f;
                 chkType.GetComponent<SpriteRenderer>().flipX = true;
-                EnemyArrow2.transform.position = new Vector2(-2.54f, cnty);
+                EnemyArrow2.transform.position = new Vector2(-2.54f, spawnY);
             }
             else
             {
-                EnemyArrow1.transform.position = new Vector2(2.54f, cnty);
+                EnemyArrow1.transform.position = new Vector2(2.54f, spawnY);
             }
 
             GameObject makeEnemy = Instantiate(chkType, new Vector2(
-                minusMinus, cnty), Quaternion.identity);
+                spawnX, spawnY), Quaternion.identity);
             // Parented to the camera so the enemy scrolls with the view and only moves sideways on
             // its own.
             makeEnemy.transform.parent = cam.transform;

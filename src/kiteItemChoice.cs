@@ -41,10 +41,10 @@ public class kiteItemChoice : MonoBehaviour {
         KiteInit();
 
         string where = this.gameObject.name;
-        Sprite kiteName = this.gameObject.GetComponent<Image>().sprite;
+        Sprite kiteSprite = this.gameObject.GetComponent<Image>().sprite;
         // Sprite names are "<set>_<slot>"; the set is the first token and "kite" means the default
         // part.
-        string[] name = kiteName.name.Split('_');
+        string[] name = kiteSprite.name.Split('_');
 
         // Maps a slot name to the 1 to 4 index used in PlayerPrefs keys, e.g. "left" to "3".
         string showWhere = where.Replace("up", "1");
@@ -55,16 +55,16 @@ public class kiteItemChoice : MonoBehaviour {
         if (name[0].Equals("kite"))
         {
             GameObject chkKite = Kite.Find(where).gameObject;
-            chkKite.GetComponent<Image>().sprite = kiteName;
+            chkKite.GetComponent<Image>().sprite = kiteSprite;
 
-            OnInfo(kiteName, showWhere, where);
+            OnInfo(kiteSprite, showWhere, where);
         }
         else if (PlayerPrefs.GetInt(name[0] + "_" + showWhere).Equals(1))
         {
             GameObject chkKite = Kite.Find(where).gameObject;
-            chkKite.GetComponent<Image>().sprite = kiteName;
+            chkKite.GetComponent<Image>().sprite = kiteSprite;
 
-            OnInfo(kiteName, showWhere, where);
+            OnInfo(kiteSprite, showWhere, where);
         }
 
 
@@ -90,16 +90,16 @@ public class kiteItemChoice : MonoBehaviour {
     /// Fills the info panel for a chosen part; kiteWhere must be "1" to "4" because it indexes the
     /// option lists.
     /// </summary>
-    void OnInfo(Sprite kiteName, string kiteWhere, string where)
+    void OnInfo(Sprite kiteSprite, string kiteWhere, string where)
     {
         //옵션 내용
         info.localScale = new Vector3(1, 1, 1);
-        nowChoiceKite = kiteName.name;
+        nowChoiceKite = kiteSprite.name;
         nowChoiceWhere = kiteWhere;
 
-        info.Find("kite").GetComponent<Image>().sprite = kiteName;
+        info.Find("kite").GetComponent<Image>().sprite = kiteSprite;
 
-        string[] kiteNames = kiteName.name.Split('_');
+        string[] kiteNames = kiteSprite.name.Split('_');
 
         info.Find("kiteNAME").GetComponent<Text>().font = language.Font;
         info.Find("kiteNAME").GetComponent<Text>().text = kiteNameRtn(kiteNames[0]);
@@ -144,7 +144,7 @@ public class kiteItemChoice : MonoBehaviour {
             info.Find("setBonusValue").GetComponent<Text>().text = string.Empty;
         }
 
-        nowChoiceKite = kiteName.name;
+        nowChoiceKite = kiteSprite.name;
         nowChoiceWhere = kiteWhere;
     }
 
