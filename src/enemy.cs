@@ -43,7 +43,7 @@ public class enemy : MonoBehaviour {
             if (cam.transform.position.y < 16f){
                 enemyGo = "earth";
             }
-            else if (cam.transform.position.y < 30f)
+            else if (cam.transform.position.y < main.spaceHeight)
             {
                 enemyGo = "spaceHalf";
             }

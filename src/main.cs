@@ -55,7 +55,7 @@ public class main : MonoBehaviour {
 	const float climbSpeed = 1f;
 	const float meterPerUnit = 100f;
 	// enemy.cs's space band starts above this height.
-	const float spaceHeight = 30f;
+	public const float spaceHeight = 30f;
 	const float bossDistance = 4000f;
 	const int coinSetTime = 100;
 	const int potionTime = 400;
